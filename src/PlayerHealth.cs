@@ -1,0 +1,85 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.Collections;
+
+public class PlayerHealth : MonoBehaviour {
+
+    public GameObject GameComplete;
+
+	// Use this for initialization
+	void Start ()
+    {
+	
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+        //level1
+        if (SceneManager.GetActiveScene().name == "L01" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        //Level2
+        if (SceneManager.GetActiveScene().name == "L02" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        // Level3
+        if (SceneManager.GetActiveScene().name == "L03" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        //level4
+        if (SceneManager.GetActiveScene().name == "L04" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        //level5
+        if (SceneManager.GetActiveScene().name == "L05" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        //level6
+        if (SceneManager.GetActiveScene().name == "L06" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+        // level 7
+         if (SceneManager.GetActiveScene().name == "L07" && EnemyLife.enemyCounter >= 8)
+        {
+            PlayerPrefs.SetInt("level2", 2);
+            StartCoroutine(gameCompleteDelay());
+        }
+
+    }
+
+    void Playerhit()
+    {
+
+        if (BulletCollision.BulletCollidedWith.collider.name == "Player")
+        {
+            print("hit");
+        }
+    }
+
+    IEnumerator gameCompleteDelay()
+    {
+        yield return new WaitForSeconds(1);
+        GameComplete.SetActive(true);
+        EnemyLife.enemyCounter =0;
+    }
+
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class cameratest : MonoBehaviour {
+
+    public Camera cam;
+    public GameObject enemy;
+    private Plane[] planes;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        planes = GeometryUtility.CalculateFrustumPlanes(cam);
+        if (GeometryUtility.TestPlanesAABB(planes, enemy.GetComponent<Collider>().bounds))
+        {
+            Debug.Log("Object inside frustum");
+        }
+        else
+        {
+            Debug.Log("Object not visible");
+        }
+	}
+}
