@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Its callers only turn it on and off; what it does is not among these scripts.
+public class AggressiveEnemy : MonoBehaviour {
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BulletCollision : MonoBehaviour {
+
+    public static Collision BulletCollidedWith;
+}
