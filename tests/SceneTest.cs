@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +9,23 @@ using Xunit;
 // Each test starts a new game with the engine's stand-in and reads what the game printed.
 public abstract class SceneTest
 {
-    protected readonly StringWriter log = new StringWriter();
+    readonly StringWriter log = new StringWriter();
 
     protected SceneTest()
     {
         Host.Reset();
         Console.SetOut(log);
     }
+
+    protected int Count(string text) => log.ToString().Split('\n').Count(line => line.Contains(text));
+
+    protected static GameObject Off(string name)
+    {
+        var g = new GameObject(name);
+        g.SetActive(false);
+        return g;
+    }
+
+    // Clicks the middle of a GUI rect laid out for 800x480, scaled to the screen as the scripts scale it.
+    protected static void Click(Rect r) => Host.Click((r.x + r.width / 2) * Screen.width / 800, (r.y + r.height / 2) * Screen.height / 480);
 }
