@@ -35,7 +35,7 @@ public class Patrol_fro_back : MonoBehaviour {
                 transform.Translate(Vector3.forward * Time.deltaTime);
 
             }
-            else
+            else if (Alert)
             {
                 GetComponent<Animation>().Stop();
             }

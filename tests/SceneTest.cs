@@ -17,7 +17,8 @@ public abstract class SceneTest
         Console.SetOut(log);
     }
 
-    protected int Count(string text) => log.ToString().Split('\n').Count(line => line.Contains(text));
+    protected string[] Lines() => log.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+    protected int Count(string text) => Lines().Count(line => line.Contains(text));
 
     protected static GameObject Off(string name)
     {
