@@ -8,14 +8,16 @@ using UnityEngine;
 
 public static class Program
 {
+    // An object as the scene holds it, off unless said otherwise.
+    public static GameObject Panel(string name, bool on = false)
+    {
+        var g = new GameObject(name);
+        g.SetActive(on);
+        return g;
+    }
+
     public static MyMainMenu MenuScene()
     {
-        GameObject Panel(string name, bool on = false)
-        {
-            var g = new GameObject(name);
-            g.SetActive(on);
-            return g;
-        }
         var menu = new GameObject("MainMenu", typeof(MyMainMenu)).GetComponent<MyMainMenu>();
         menu.ExitPanel = Panel("ExitPanel");
         menu.LoadLevelPanel = Panel("LoadLevelPanel");

@@ -312,7 +312,7 @@ public static class Host
 
     // The build's scenes: the menu at 0, then L01 to L10 at 1 to 10.
     public static readonly string[] scenes = { "Menu", "L01", "L02", "L03", "L04", "L05", "L06", "L07", "L08", "L09", "L10" };
-    internal static float step = 0.02f;
+    internal const float step = 0.02f;
     internal static readonly List<Routine> routines = new List<Routine>();
     internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
     internal static Vector3? click;

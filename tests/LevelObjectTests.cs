@@ -29,8 +29,8 @@ public class LevelObjectTests : SceneTest
         var level3 = new GameObject("level3_Colliders", typeof(level3_Colliders), typeof(Collider)).GetComponent<level3_Colliders>();
         start.GetComponent<Collider>().isTrigger = level3.GetComponent<Collider>().isTrigger = true;
         level3.transform.position = new Vector3(10, 0, 0);
-        start.stopper = Off("stopper");
-        level3.Enemies = Off("Enemies");
+        start.stopper = Program.Panel("stopper");
+        level3.Enemies = Program.Panel("Enemies");
         Transform player = new GameObject("Player", typeof(Collider)).transform;
         player.position = new Vector3(5, 0, 0);
         Host.Frame();

@@ -13,7 +13,7 @@ public class LevelTests : SceneTest
         var pause = new GameObject("PauseMenu", typeof(PauseMenu), typeof(AudioSource), typeof(AudioListener)).GetComponent<PauseMenu>();
         pause.Player = new GameObject("Player", typeof(player_button_controls), typeof(vp_SimpleCrosshair), typeof(vp_SimpleHUD));
         pause.Player_Controls = new GameObject("Player_Controls");
-        pause.QuitSurePanel = Off("QuitSurePanel");
+        pause.QuitSurePanel = Program.Panel("QuitSurePanel");
         pause.PauseSurePanel = new GameObject("PauseSurePanel");
         pause.rmb_pos = new Rect(300, 100, 200, 60);
         pause.rtb_pos = restart;
@@ -70,7 +70,7 @@ public class LevelTests : SceneTest
         died.Player = new GameObject("Player");
         died.Enemies = new GameObject("Enemies");
         died.Controls = new GameObject("Controls");
-        died.QuitSurePanel = Off("QuitSurePanel");
+        died.QuitSurePanel = Program.Panel("QuitSurePanel");
         died.SurePanel = new GameObject("SurePanel");
         died.Death = new AudioClip { name = "Death" };
         died.buttonsound = new AudioClip { name = "click" };
@@ -101,7 +101,7 @@ public class LevelTests : SceneTest
     public void CompletingALevelUnlocksTheNext(int level)
     {
         Application.LoadLevel(level);
-        GameObject gameComplete = Off("GameComplete");
+        GameObject gameComplete = Program.Panel("GameComplete");
         new GameObject("Player", typeof(PlayerHealth)).GetComponent<PlayerHealth>().GameComplete = gameComplete;
         EnemyLife.enemyCounter = 7;
         Host.Frame(100);

@@ -20,13 +20,6 @@ public abstract class SceneTest
     protected string[] Lines() => log.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
     protected int Count(string text) => Lines().Count(line => line.Contains(text));
 
-    protected static GameObject Off(string name)
-    {
-        var g = new GameObject(name);
-        g.SetActive(false);
-        return g;
-    }
-
     // Clicks the middle of a GUI rect laid out for 800x480, scaled to the screen as the scripts scale it.
     protected static void Click(Rect r) => Host.Click((r.x + r.width / 2) * Screen.width / 800, (r.y + r.height / 2) * Screen.height / 480);
 }
