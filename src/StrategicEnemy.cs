@@ -31,6 +31,7 @@ public class StrategicEnemy : MonoBehaviour {
         print("outofloop");
 
         check = 0;
+        NearDistance = float.MaxValue; // no cover measured yet in this search
         while (check <= checkTimes)
         {
             if (check != IndexOfPresentCoverCheck)

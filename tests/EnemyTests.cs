@@ -68,7 +68,8 @@ public class EnemyTests : SceneTest
     [Fact]
     public void StrategicEnemyFiresFromCoverAndMoves()
     {
-        var points = new[] { 3, 5, -4 }.Select((z, i) => new GameObject("point" + i) { transform = { position = new Vector3(0, 0, z) } }).ToArray();
+        // From point0 the next cover, point1, is farther than point0 was from the start.
+        var points = new[] { 3, 7, -4 }.Select((z, i) => new GameObject("point" + i) { transform = { position = new Vector3(0, 0, z) } }).ToArray();
         var enemy = new GameObject("Enemy", typeof(StrategicEnemy), typeof(Animation), typeof(AggressiveEnemy), typeof(Enemy_Main_AI),
             typeof(EnemyLife), typeof(NavMeshAgent)).GetComponent<StrategicEnemy>();
         enemy.Player = new GameObject("Player");
