@@ -12,7 +12,7 @@ public class StrategicEnemy : MonoBehaviour {
     int IndexOfPresentCover = 0, arrayindex,check;
     bool firsttime = true;
     bool Firecheck = true;
-    string name;
+    string takenCoverName;
     bool changeSizeOfCover = true;
     int IndexOfPresentCoverCheck = 5;
     int checkTimes = 2;
@@ -183,9 +183,9 @@ public class StrategicEnemy : MonoBehaviour {
             case "point0":
                 if (coverflag != null)  // this esentially helsp to keep track of boxes when we will be inslecting it to take cover again
                 {
-                    coverflag.gameObject.name = name;                
+                    coverflag.gameObject.name = takenCoverName;                
                 }
-                name = "point0"; // store the present name to swap names
+                takenCoverName = "point0"; // store the present name to swap names
                 destination.gameObject.name = "taken";  // overrighting the name to taken because we are using it to take cover   
                 coverflag = destination.gameObject; // storing this cover to remove the taken flag using name after using the cover
                 arrayindex = 0; // reseting the below array
@@ -194,9 +194,9 @@ public class StrategicEnemy : MonoBehaviour {
             case "point1":
                 if (coverflag != null)  // this esentially helsp to keep track of boxes when we will be inslecting it to take cover again
                 {
-                    coverflag.gameObject.name = name;
+                    coverflag.gameObject.name = takenCoverName;
                 }
-                name = "point1";
+                takenCoverName = "point1";
                 destination.gameObject.name = "taken";
                 coverflag = destination.gameObject;
                 arrayindex = 0;
@@ -205,9 +205,9 @@ public class StrategicEnemy : MonoBehaviour {
             case "point2":
                 if (coverflag != null) // this esentially helsp to keep track of boxes when we will be inslecting it to take cover again
                 {
-                    coverflag.gameObject.name = name;
+                    coverflag.gameObject.name = takenCoverName;
                 }
-                name = "point2";
+                takenCoverName = "point2";
                 destination.gameObject.name = "taken";
                 coverflag = destination.gameObject;
                 arrayindex = 0;
